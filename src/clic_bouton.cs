@@ -1,0 +1,31 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class clic_bouton : MonoBehaviour {
+	public clic_bouton()
+	{
+	}
+	public virtual void Start()
+	{
+		// Clears the flag so a value stored earlier does not skip the menu.
+		PlayerPrefs.SetInt("Jeu Start", 0);
+	}
+	
+	public virtual void OnMouseDown()
+	{
+		string i = name;
+		// The same script serves both buttons and is told apart by object name.
+		if (i == "Bouton_Play" || i == "Jouer") {
+			GameObject.Find("Bouton_Play").SetActive(false);
+			GameObject.Find("Bouton_Exit").SetActive(false);
+			PlayerPrefs.SetInt("Jeu Start", 1);
+		} else
+		if (i == "Bouton_Exit" || i == "Quitter")
+			Application.Quit();
+	}
+	
+	public virtual void Update()
+	{
+	}
+}
