@@ -151,7 +151,7 @@ public class _1v100_mob_light : MonoBehaviour {
 				}
 				i++;
 				// Stops as soon as the whole crowd is out, even if more were due.
-				if (nb_eteint + i == 100 && ii == 0)
+				if (nb_eteint + i == 100)
 					StartCoroutine_Auto(hey());
 			}
 			 } else

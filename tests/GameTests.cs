@@ -112,7 +112,7 @@ public class GameTests
 		Assert.Equal(new[] { 1000, wall.nb_eteint, 0 }, new[] { "Best1", "Best2", "Best3" }.Select(PlayerPrefs.GetInt));
 	}
 
-	// One round more than the crowd left: the wall stops when empty and the score ranks once.
+	// One round takes the three left: the wall is empty, the end screen shows and the score ranks.
 	[Fact]
 	public void EmptyWallEndsTheGame()
 	{
@@ -122,7 +122,7 @@ public class GameTests
 			cube.tag = "Black Screen";
 		}
 		wall.nb_eteint = 97;
-		wall.random = 5;
+		wall.random = 3;
 		Answer(true);
 		Run(40);
 		Assert.Equal(100, wall.nb_eteint);
