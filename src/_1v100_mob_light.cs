@@ -5,7 +5,7 @@ using Random = UnityEngine.Random;
 
 /// <summary>
 /// Drives the crowd wall: each frame turns wrong-answering screens red one at a time with a beep,
-/// then hey() blacks them out and adds them to the eliminated count.
+/// then eteindre() blacks them out and adds them to the eliminated count.
 /// </summary>
 [Serializable]
 public class _1v100_mob_light : MonoBehaviour {
@@ -152,11 +152,11 @@ public class _1v100_mob_light : MonoBehaviour {
 				i++;
 				// Stops as soon as the whole crowd is out, even if more were due.
 				if (nb_eteint + i == 100)
-					StartCoroutine_Auto(hey());
+					StartCoroutine_Auto(eteindre());
 			}
 			 } else
 			if (i == nb_faux && ii == 0)
-				StartCoroutine_Auto(hey());
+				StartCoroutine_Auto(eteindre());
 			if (PlayerPrefs.GetInt("MobScreen") == 1)
 			{
 			elim_screen.SetActive(true);
@@ -174,7 +174,7 @@ public class _1v100_mob_light : MonoBehaviour {
 	/// Three seconds after the last pick, turns every red screen black, adds this round's count and
 	/// resets the round.
 	/// </summary>
-	public virtual IEnumerator hey()
+	public virtual IEnumerator eteindre()
 	{
 		ii = 1;
 		yield return new WaitForSeconds(3.0f);
