@@ -3,12 +3,8 @@ using UnityEngine;
 
 [Serializable]
 public class tempr : MonoBehaviour {
-	public float minuteur;
+	public float minuteur = 0.5f;
 	public GameObject scrip;
-	public tempr()
-	{
-		minuteur = 0.5f;
-	}
 	public virtual void Start()
 	{
 	}
@@ -18,7 +14,7 @@ public class tempr : MonoBehaviour {
 	/// </summary>
 	public virtual void Update()
 	{
-		ApplyUnityScript_z();
+		Avancer();
 		minuteur -= Time.deltaTime;
 		// Reset to 0.5 instead of adding, so time over zero is lost.
 		if (!(minuteur > 0)) {
@@ -27,13 +23,10 @@ public class tempr : MonoBehaviour {
 		}
 	}
 	
-	void ApplyUnityScript_z()
+	void Avancer()
 	{
-		float z;
-		Vector3 position;
-		position = transform.position;
-		z = transform.position.z + 0.12f;
-		position.z = z;
+		Vector3 position = transform.position;
+		position.z += 0.12f;
 		transform.position = position;
 	}
 }
