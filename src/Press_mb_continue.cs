@@ -40,8 +40,7 @@ public class Press_mb_continue : MonoBehaviour
 	{
 		// The clicked object's name selects the branch, so this one script serves both the
 		// cash-out and continue buttons; any other name does nothing.
-		string i = gameObject.name;
-		if (i == "money" || i == "moneytext")
+		if (name == "money" || name == "moneytext")
 		{
 			validcash.SetActive(true);
 			// The confirmation stays visible for three seconds before the outcome is applied.
@@ -54,7 +53,7 @@ public class Press_mb_continue : MonoBehaviour
 			if (((_1v100_mob_light)GameObject.Find("Mur").GetComponent(typeof(_1v100_mob_light))).nb_eteint == 0)
 				((GUIText)GameObject.Find("guiscore").GetComponent(typeof(GUIText))).text = "0 €";
 			else
-				((GUIText)GameObject.Find("guiscore").GetComponent(typeof(GUIText))).text = ""+(((_1v100_mob_light)GameObject.Find("Mur").GetComponent(typeof(_1v100_mob_light))).nb_eteint).ToString()+" 000 €";
+				((GUIText)GameObject.Find("guiscore").GetComponent(typeof(GUIText))).text = ((_1v100_mob_light)GameObject.Find("Mur").GetComponent(typeof(_1v100_mob_light))).nb_eteint + " 000 €";
 			PlayerPrefs.SetInt("test", 1);
 			// Compares against the saved values, not the statics, then shifts lower places down; a
 			// tie with a saved score does not rank.
@@ -76,14 +75,13 @@ public class Press_mb_continue : MonoBehaviour
 			PlayerPrefs.SetInt("Best2", best2);
 			PlayerPrefs.SetInt("Best3", best3);
 		}
-		else if (i == "Mob" || i == "LE MUR")
+		else if (name == "Mob" || name == "LE MUR")
 		{
 			validm.SetActive(true);
 			yield return new WaitForSeconds(3f);
 			Questions.SetActive(true);
 			// Start is called by hand so the questions reset when resumed.
-			Questions test3 = GameObject.Find("Question").GetComponent<Questions>();
-			test3.Start();
+			GameObject.Find("Question").GetComponent<Questions>().Start();
 			PlayerPrefs.SetInt("Clic_Enable", 1);
 			((AudioSource)GameObject.Find("Son d'ambiance").GetComponent(typeof(AudioSource))).volume = 0.05f;
 			Jokers.SetActive(true);

@@ -179,12 +179,11 @@ public class _1v100_mob_light : MonoBehaviour {
 		ii = 1;
 		yield return new WaitForSeconds(3.0f);
 		GameObject[] screen_down = GameObject.FindGameObjectsWithTag("Red Screen");
-		int y = 0;
-		GameObject[] z = screen_down;
 		// The tag is changed after each material swap, so these screens are not found again as
 		// red.
-		for (int @as = ((Array)z).Length; y < @as; z[y].tag = "Black Screen", y++) {
-			((Renderer) z[y].GetComponent(typeof(Renderer))).material = off_screen;
+		for (int y = 0; y < screen_down.Length; y++) {
+			((Renderer) screen_down[y].GetComponent(typeof(Renderer))).material = off_screen;
+			screen_down[y].tag = "Black Screen";
 		}
 		PlayerPrefs.SetInt("Clic Trust", 0);
 		PlayerPrefs.SetInt("Sametagjoker", 0);

@@ -21,8 +21,8 @@ public class cameras : MonoBehaviour {
 	}
 	public virtual void Start()
 	{
-		(cam_princ).enabled = false;
-		(cam_start).enabled = true;
+		cam_princ.enabled = false;
+		cam_start.enabled = true;
 		// Objects are found before being hidden, since Find only returns active objects.
 		question = GameObject.Find("Question");
 		question.SetActive(false);
@@ -39,8 +39,8 @@ public class cameras : MonoBehaviour {
 	{
 		if (PlayerPrefs.GetInt("Jeu Start") == 1)
 		{
-					(cam_princ).enabled = true;
-					(cam_start).enabled = false;
+			cam_princ.enabled = true;
+			cam_start.enabled = false;
 			question.SetActive(true);
 			Ecran_noir.SetActive(true);
 			jokers.SetActive(true);

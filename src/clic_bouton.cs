@@ -14,14 +14,13 @@ public class clic_bouton : MonoBehaviour {
 	
 	public virtual void OnMouseDown()
 	{
-		string i = name;
 		// The same script serves both buttons and is told apart by object name.
-		if (i == "Bouton_Play" || i == "Jouer") {
+		if (name == "Bouton_Play" || name == "Jouer") {
 			GameObject.Find("Bouton_Play").SetActive(false);
 			GameObject.Find("Bouton_Exit").SetActive(false);
 			PlayerPrefs.SetInt("Jeu Start", 1);
 		} else
-		if (i == "Bouton_Exit" || i == "Quitter")
+		if (name == "Bouton_Exit" || name == "Quitter")
 			Application.Quit();
 	}
 	
