@@ -93,8 +93,4 @@ public class Press_mb_continue : MonoBehaviour
 	public virtual void Update()
 	{
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -14,9 +14,6 @@ public class Questions : MonoBehaviour {
 	public string[,] textes = { { "Sydney", "Canberra", "Melbourne" }, { "11", "9", "13" }, { "Ag", "Or", "Au" }, { "1789", "1792", "1799" } };
 	public int[] bonnes = { 2, 1, 3, 1 };
 	public int[] difficultes = { 1, 1, 2, 3 };
-	public Questions()
-	{
-	}
 	public virtual void Start()
 	{
 		((GUIText)GetComponent(typeof(GUIText))).text = questions[numero];

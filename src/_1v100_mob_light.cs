@@ -38,9 +38,6 @@ public class _1v100_mob_light : MonoBehaviour {
 	public GameObject Jokers;
 	public GameObject mob_continue;
 	public GameObject compteurtext;
-	public _1v100_mob_light()
-	{
-	}
 	public virtual void Start()
 	{
 		best1 = PlayerPrefs.GetInt("Best1");

@@ -16,9 +16,6 @@ public class cameras : MonoBehaviour {
 	public GameObject Ecran_de_fin;
 	public GameObject jokers;
 	public GameObject compteur;
-	public cameras()
-	{
-	}
 	public virtual void Start()
 	{
 		cam_princ.enabled = false;

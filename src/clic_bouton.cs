@@ -3,9 +3,6 @@ using UnityEngine;
 
 [Serializable]
 public class clic_bouton : MonoBehaviour {
-	public clic_bouton()
-	{
-	}
 	public virtual void Start()
 	{
 		// Clears the flag so a value stored earlier does not skip the menu.

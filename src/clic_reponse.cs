@@ -3,9 +3,6 @@ using UnityEngine;
 
 [Serializable]
 public class clic_reponse : MonoBehaviour {
-	public clic_reponse()
-	{
-	}
 	public virtual void OnMouseDown()
 	{
 		// The answer's number ends the object's name, "Reponse 1" to "Reponse 3".
